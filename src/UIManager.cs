@@ -76,6 +76,8 @@ public class UIManager : MonoBehaviour
     public static string currentLevelName;
     public static int currentLevel;
     DataStore ds;
+    // Set right before each show: the plug-in keeps only the last listener.
+    HZIncentivizedAd.AdDisplayListener incentvizedListener, incentvizedListener2;
     string data;
     bool flag;
     public static bool isLeftOrRight;
@@ -93,7 +95,7 @@ public class UIManager : MonoBehaviour
     void Awake()
     {
         #region HZIncentivizedAd waiting
-        HZIncentivizedAd.AdDisplayListener incentvizedListener = delegate (string adState, string adTag) {
+        incentvizedListener = delegate (string adState, string adTag) {
             if (adState.Equals("show"))
             {
             }
@@ -128,10 +130,9 @@ public class UIManager : MonoBehaviour
             }
             return;
         };
-        HZIncentivizedAd.setDisplayListener(incentvizedListener);
         #endregion
         #region HZrepos waiting
-        HZIncentivizedAd.AdDisplayListener incentvizedListener2 = delegate (string adState, string adTag) {
+        incentvizedListener2 = delegate (string adState, string adTag) {
             if (adState.Equals("show"))
             {
             }
@@ -168,7 +169,6 @@ public class UIManager : MonoBehaviour
             }
             return;
         };
-        HZIncentivizedAd.setDisplayListener(incentvizedListener2);
         #endregion
 
        
@@ -579,6 +579,7 @@ public class UIManager : MonoBehaviour
     {
         if (HZIncentivizedAd.isAvailable("default"))
         {
+            HZIncentivizedAd.setDisplayListener(incentvizedListener);
             HZIncentivizedAd.show("default");
         }
     
@@ -829,6 +830,7 @@ public class UIManager : MonoBehaviour
             
             if (HZIncentivizedAd.isAvailable("default"))
             {
+                HZIncentivizedAd.setDisplayListener(incentvizedListener2);
                 HZIncentivizedAd.show("default");
             }
         }

@@ -7,8 +7,9 @@ public class goldss : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Runs once per object load; each load adds the run's coins again.
+        // Runs once per object load; the run's coins are spent once added, so a reload adds none.
         PlayerPrefs.SetInt("Golds", PlayerPrefs.GetInt("Golds", 0)+BikeController.coinsCollected);    
+        BikeController.coinsCollected = 0;
     }
 
     // Update is called once per frame
