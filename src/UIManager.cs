@@ -79,6 +79,8 @@ public class UIManager : MonoBehaviour
     // Set right before each show: the plug-in keeps only the last listener.
     HZIncentivizedAd.AdDisplayListener incentvizedListener, incentvizedListener2;
     string data;
+    // The SOUND setting from before the pause, which OnContinue, OnReplay and OnMenu store again.
+    string soundBeforePause;
     bool flag;
     public static bool isLeftOrRight;
     public bool True = true ;
@@ -978,8 +980,9 @@ public class UIManager : MonoBehaviour
             Time.timeScale = 0.000001f;
             pausePanel.gameObject.SetActive(true);
             inGamePlayPanel.gameObject.SetActive(false);
-            // The SOUND preference doubles as the pause mute; OnContinue and the revive reward
-            // store ON again.
+            // The SOUND preference doubles as the pause mute; leaving the pause panel puts the
+            // player's setting back, and the revive reward stores ON.
+            soundBeforePause = PlayerPrefs.GetString("SOUND");
             PlayerPrefs.SetString("SOUND", "OFF");
            
         }
@@ -994,7 +997,7 @@ public class UIManager : MonoBehaviour
         pausePanel.gameObject.SetActive(false);
         inGamePlayPanel.gameObject.SetActive(true);
         
-        PlayerPrefs.SetString("SOUND", "ON");
+        PlayerPrefs.SetString("SOUND", soundBeforePause);
        
         
     }
@@ -1008,6 +1011,10 @@ public class UIManager : MonoBehaviour
         BikeController.coinsCollected = 0;
         ResetStars();
         gameOverPanel.gameObject.SetActive(false);
+        if (pausePanel.gameObject.activeSelf)
+        {
+            PlayerPrefs.SetString("SOUND", soundBeforePause);
+        }
         pausePanel.gameObject.SetActive(false);
         loadingSlider.value = 0;
         Time.timeScale = 1;
@@ -1051,6 +1058,10 @@ public class UIManager : MonoBehaviour
         Time.timeScale = 1;
         Debug.Log("OnMainScene");
         ResetStars();
+        if (pausePanel.gameObject.activeSelf)
+        {
+            PlayerPrefs.SetString("SOUND", soundBeforePause);
+        }
         Application.LoadLevel("StartScene");
     }
     public void OnGameComplete()
@@ -1100,7 +1111,7 @@ public class UIManager : MonoBehaviour
             // Star thresholds are strict and relative to this level's minScore: above it for 1
             // star, above +500 for 2, above +1000 for 3. With minScore 2000, a score of 2500 gives
             // 1 star and 3001 gives 3.
-            if (counter > minScore[currentLevel - 1])
+            if (stars < 1 && counter > minScore[currentLevel - 1])
             {
                 LevelComplete.instance.stars[0].transform.GetChild(0).gameObject.SetActive(true);
                 LevelComplete.instance.stars[0].transform.GetChild(0).GetComponent<TweenScale>().Play();
@@ -1108,14 +1119,14 @@ public class UIManager : MonoBehaviour
                 stars = 1;
 
             }
-            if (counter > minScore[currentLevel - 1] + 500)
+            if (stars < 2 && counter > minScore[currentLevel - 1] + 500)
             {
                 LevelComplete.instance.stars[1].transform.GetChild(0).gameObject.SetActive(true);
                 LevelComplete.instance.stars[1].transform.GetChild(0).GetComponent<TweenScale>().Play();
                 SoundManger.instance.StarSound();
                 stars = 2;
             }
-            if (counter > minScore[currentLevel - 1] + 1000)
+            if (stars < 3 && counter > minScore[currentLevel - 1] + 1000)
             {
                 LevelComplete.instance.stars[2].transform.GetChild(0).gameObject.SetActive(true);
                 LevelComplete.instance.stars[2].transform.GetChild(0).GetComponent<TweenScale>().Play();
@@ -1129,8 +1140,11 @@ public class UIManager : MonoBehaviour
 
         reachedLevelNumber = DataManager.OnLevelComplete(reachedLevelNumber, currentLevelName, stars);
         // "currentLevel" plus the level number is the key Start sums for the totals and stage
-        // unlocks; it holds 0–3.
-        PlayerPrefs.SetInt("currentLevel" + currentLevel, stars);
+        // unlocks; it holds the best result, 0–3, so a replay with fewer stars keeps it.
+        if (stars > PlayerPrefs.GetInt("currentLevel" + currentLevel))
+        {
+            PlayerPrefs.SetInt("currentLevel" + currentLevel, stars);
+        }
         DataManager.OnLevelComplete(currentLevel - 1, currentLevelName, 0);
     }
 
@@ -1202,33 +1216,32 @@ public class UIManager : MonoBehaviour
     public void OnSelectBike()
     {
 
-        // bikeCounter becomes the lowest-numbered owned bike, checked from moto1 to moto7. If none
-        // is owned it stays unchanged.
-        if (PlayerPrefs.GetInt("moto1") == 1)
+        // The bike on display stays selected while it is owned; the select button shows only then.
+        if (bikeCounter == 0 && PlayerPrefs.GetInt("moto1") == 1)
         {
             bikeCounter = 0;
         }
-        else if (PlayerPrefs.GetInt("moto2") == 1)
+        else if (bikeCounter == 1 && PlayerPrefs.GetInt("moto2") == 1)
         {
             bikeCounter = 1;
         }
-        else if (PlayerPrefs.GetInt("moto3") == 1)
+        else if (bikeCounter == 2 && PlayerPrefs.GetInt("moto3") == 1)
         {
             bikeCounter = 2;
         }
-        else if (PlayerPrefs.GetInt("moto4") == 1)
+        else if (bikeCounter == 3 && PlayerPrefs.GetInt("moto4") == 1)
         {
             bikeCounter = 3;
         }
-        else if (PlayerPrefs.GetInt("moto5") == 1)
+        else if (bikeCounter == 4 && PlayerPrefs.GetInt("moto5") == 1)
         {
             bikeCounter = 4;
         }
-        else if (PlayerPrefs.GetInt("moto6") == 1)
+        else if (bikeCounter == 5 && PlayerPrefs.GetInt("moto6") == 1)
         {
             bikeCounter = 5;
         }
-        else if (PlayerPrefs.GetInt("moto7") == 1)
+        else if (bikeCounter == 6 && PlayerPrefs.GetInt("moto7") == 1)
         {
             bikeCounter = 6;
         }

@@ -38,6 +38,10 @@ public class LevelTests : Player
         Play("wait 1.1", "key Escape");
         Assert.True(Shown(UI.inGamePlayPanel));
         Assert.False(Shown(UI.pausePanel));
+        Play("tap OnPause", "tap OnReplay", "wait 3");
+        Assert.True(music.isPlaying);
+        Play("tap OnPause", "tap OnMenu", "wait 0.1");
+        Assert.True(Find("Music").GetComponent<AudioSource>().isPlaying);
     }
 
     [Fact]
@@ -54,6 +58,14 @@ public class LevelTests : Player
         Assert.True(SoundManger.instance.star.isPlaying);
         Assert.Equal(1f, UI.levelCompletePanel.alpha);
         Assert.True(UI.NextlevelButton.activeSelf);
+
+        // Each star sounds once: a clip that ends while the score still counts up stays ended.
+        Play("tap OnReplay", "wait 3", "score 20000", "finish", "wait 0.5");
+        SoundManger.instance.star.Stop();
+        Play("wait 0.2");
+        Assert.False(SoundManger.instance.star.isPlaying);
+        Play("wait 2", "tap OnReplay", "wait 3", "score 2500", "finish", "wait 1");
+        Assert.Equal(3, PlayerPrefs.GetInt("currentLevel1"));
     }
 
     [Fact]

@@ -137,6 +137,7 @@ public class MenuTests : Player
     [Fact]
     public void SelectBikeTakesTheOwnedBikeToTheStages()
     {
+        PlayerPrefs.SetInt("moto1", 1);
         PlayerPrefs.SetInt("moto2", 1);
         Play("tap OnupGrade", "tap OnRightArrowBike", "wait 1.1", "tap OnSelectBike");
         Assert.Equal(1, UI.bikeCounter);
