@@ -77,7 +77,7 @@ public class UIManager : MonoBehaviour
     public static int currentLevel;
     DataStore ds;
     // Set right before each show: the plug-in keeps only the last listener.
-    HZIncentivizedAd.AdDisplayListener incentvizedListener, incentvizedListener2;
+    HZIncentivizedAd.AdDisplayListener freeGoldListener, reviveListener;
     string data;
     // The SOUND setting from before the pause, which OnContinue, OnReplay and OnMenu store again.
     string soundBeforePause;
@@ -97,7 +97,7 @@ public class UIManager : MonoBehaviour
     void Awake()
     {
         #region HZIncentivizedAd waiting
-        incentvizedListener = delegate (string adState, string adTag) {
+        freeGoldListener = delegate (string adState, string adTag) {
             if (adState.Equals("show"))
             {
             }
@@ -134,7 +134,7 @@ public class UIManager : MonoBehaviour
         };
         #endregion
         #region HZrepos waiting
-        incentvizedListener2 = delegate (string adState, string adTag) {
+        reviveListener = delegate (string adState, string adTag) {
             if (adState.Equals("show"))
             {
             }
@@ -581,7 +581,7 @@ public class UIManager : MonoBehaviour
     {
         if (HZIncentivizedAd.isAvailable("default"))
         {
-            HZIncentivizedAd.setDisplayListener(incentvizedListener);
+            HZIncentivizedAd.setDisplayListener(freeGoldListener);
             HZIncentivizedAd.show("default");
         }
     
@@ -832,7 +832,7 @@ public class UIManager : MonoBehaviour
             
             if (HZIncentivizedAd.isAvailable("default"))
             {
-                HZIncentivizedAd.setDisplayListener(incentvizedListener2);
+                HZIncentivizedAd.setDisplayListener(reviveListener);
                 HZIncentivizedAd.show("default");
             }
         }
