@@ -81,7 +81,7 @@ public class UIManager : MonoBehaviour
     string data;
     // The SOUND setting from before the pause, which OnContinue, OnReplay and OnMenu store again.
     string soundBeforePause;
-    bool flag;
+    bool canContinueByEscape;
     public static bool isLeftOrRight;
     public bool True = true ;
     public int bikeCounter;
@@ -534,14 +534,14 @@ public class UIManager : MonoBehaviour
             if (inGamePlayPanel.gameObject.activeSelf)
             {
                 OnPause();
-                StartCoroutine("FalseBooleanValue");
+                StartCoroutine("AllowContinueByEscape");
             }
             // Resuming by Escape needs the level panel fully visible, the pause panel open, and
-            // flag raised by FalseBooleanValue after the pausing press.
-            if (levelPanel.alpha == 1 && pausePanel.gameObject.activeSelf && flag)
+            // canContinueByEscape raised by AllowContinueByEscape after the pausing press.
+            if (levelPanel.alpha == 1 && pausePanel.gameObject.activeSelf && canContinueByEscape)
             {
                 OnContinue();
-                flag = false;
+                canContinueByEscape = false;
             }
             if (setting.gameObject.activeSelf)
             {
@@ -597,13 +597,13 @@ public class UIManager : MonoBehaviour
        
     }
 
-    IEnumerator FalseBooleanValue()
+    IEnumerator AllowContinueByEscape()
     {
         // The wait runs on scaled time while OnPause holds timeScale at 0.000001, so it lasts
         // about one real second. Until then the same or next Escape press cannot also resume the
         // game.
         yield return new WaitForSeconds(0.000001f);
-        flag = true;
+        canContinueByEscape = true;
     }
 
     public void OnStageSelect1()
