@@ -88,7 +88,7 @@ public class UIManager : MonoBehaviour
     public bool isRepositionedBike;
     public Vector3 newBikePos;
     public UISlider Temp;
-    public static int deneme;
+    public static int gameOverCount;
     public static int reklam;
     int levelad;
     static int count;
@@ -202,7 +202,7 @@ public class UIManager : MonoBehaviour
     {
         // These counters are static and would otherwise carry over from an earlier scene.
         reklam = 0;
-        deneme = 0;
+        gameOverCount = 0;
      
         revive.gameObject.SetActive(false);
         // Fetched at start so that OnFreeCoins and OnReposRevive can find an ad through
@@ -683,18 +683,18 @@ public class UIManager : MonoBehaviour
 
            
             Debug.Log("Başladı");
-            StartCoroutine("Deneme");
+            StartCoroutine("ShowReviveLater");
         }
 
     }
-    IEnumerator Deneme()
+    IEnumerator ShowReviveLater()
     {
-            // deneme is read once before the 12-second wait, so a game over during the wait does
-            // not stop the revive button from appearing. The wait is in scaled time and stretches
-            // while paused.
-            if (deneme==0)
+            // gameOverCount is read once before the 12-second wait, so a game over during the wait
+            // does not stop the revive button from appearing. The wait is in scaled time and
+            // stretches while paused.
+            if (gameOverCount==0)
             {
-            deneme = 0;
+            gameOverCount = 0;
             yield return new WaitForSeconds(12f);
             revive.gameObject.SetActive(true);
            
@@ -1159,9 +1159,9 @@ public class UIManager : MonoBehaviour
         pausePanel.gameObject.SetActive(false);
         inGamePlayPanel.gameObject.SetActive(false);
         gameOverPanel.gameObject.SetActive(true);
-        // deneme counts game overs since Start. Any value above 0 stops Deneme from showing the
-        // revive button later.
-        deneme++;
+        // gameOverCount counts game overs since Start. Any value above 0 stops ShowReviveLater from
+        // showing the revive button later.
+        gameOverCount++;
        
     }
     public void Revive()
