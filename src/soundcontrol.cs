@@ -4,7 +4,7 @@ public class soundcontrol : MonoBehaviour
     /// <summary>
     /// Starts false, so a saved ON plays audio on the first frame.
     /// </summary>
-    bool check;
+    bool playing;
     // Use this for initialization
     void Start()
     {
@@ -15,15 +15,15 @@ public class soundcontrol : MonoBehaviour
     void Update()
     {
         // Other SOUND values change nothing.
-        if (PlayerPrefs.GetString("SOUND") == "OFF" && check == true)
+        if (PlayerPrefs.GetString("SOUND") == "OFF" && playing == true)
         {
             audio.Stop();
-            check = false;
+            playing = false;
         }
-        if (PlayerPrefs.GetString("SOUND") == "ON" && check == false)
+        if (PlayerPrefs.GetString("SOUND") == "ON" && playing == false)
         {
             audio.Play();
-            check = true;
+            playing = true;
         }
     }
 }
