@@ -109,7 +109,8 @@ public static class Host
         if (p.x != 0 || p.y != 0 || p.z != 0) line += " position=" + p;
         if (s.x != 1 || s.y != 1 || s.z != 1) line += " scale=" + s;
         Console.WriteLine(line);
-        for (int i = 0; panel == null || panel.alpha > 0 ? i < t.childCount : false; i++)
+        if (panel != null && panel.alpha == 0) return;
+        for (int i = 0; i < t.childCount; i++)
         {
             Show(t.GetChild(i), indent + "  ");
         }
