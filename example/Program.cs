@@ -212,7 +212,7 @@ public static class Host
         ui.levelScrollView = Make<UIScrollView>("levelScrollView", levelPanel);
         ui.levelScrollView.gameObject.AddComponent<SpringPanel>().enabled = false;
         ui.Levels = new GameObject[48];
-        for (int n = 1; n <= 48; n++)
+        for (int n = 1; n <= ui.Levels.Length; n++)
         {
             GameObject level = Button("Level" + n, ui.levelScrollView.gameObject, "OnLevelSelect");
             Label("Label", level, n.ToString());
@@ -270,7 +270,7 @@ public static class Host
         ui.levelCompletePanel.alpha = 0;
         LevelComplete complete = completePanel.AddComponent<LevelComplete>();
         complete.stars = new GameObject[3];
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < complete.stars.Length; i++)
         {
             complete.stars[i] = Make("Star" + (i + 1), completePanel);
             GameObject filled = Make("Filled", complete.stars[i], false);
